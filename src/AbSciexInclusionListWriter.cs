@@ -21,9 +21,8 @@ namespace ABSciexInclusionListExport {
 				if (firstPeak) {
 					firstPeak = false;
 				} else {
-					// Peaks are separated by a tab, not a newline, so every mass/time pair ends up
-					// on one line.
-					writer.Write("\t");
+					// One mass/time entry a line.
+					writer.WriteLine();
 				}
 				writer.Write(ToString(peak));
 			}
